@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Navigator.Brivetia.Services.FuelFunctions.Objects;
+using Navigator.Brivetia.Services.FuelFunctions;
+
+namespace Navigator.Brivetia.Services.FuelFunctions2
+{
+    /// <summary>
+    /// Фильтр показаний с датчика уровня топлива
+    /// </summary>
+    public interface IFuelFilter
+    {
+        /// <summary>
+        /// Short human-readable description of the filter.
+        /// </summary>
+        string Info { get; }
+        /// <summary>
+        /// Returns the samples used for event search; the analyser scans the result in list order
+        /// for stops.
+        /// </summary>
+        List<FuelLevelType> DoFilter(List<FuelLevelType> FuelLevels);
+    }
+
+}
