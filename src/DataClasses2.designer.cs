@@ -459,5 +459,335 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
 			}
 		}
 	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Position")]
+	public class Position
+	{
+		
+		private int _Position_ID;
+		
+		private System.Nullable<int> _Source_ID;
+		
+		private System.DateTime _Position_DateTime;
+		
+		private decimal _Position_Latitude;
+		
+		private decimal _Position_Longitude;
+		
+		private int _Position_Speed;
+		
+		private int _Position_GPSStatus;
+		
+		private EntityRef<Source> _Source;
+		
+		public Position()
+		{
+			this._Source = default(EntityRef<Source>);
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_ID", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int Position_ID
+		{
+			get
+			{
+				return this._Position_ID;
+			}
+			set
+			{
+				if ((this._Position_ID != value))
+				{
+					this._Position_ID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Source_ID", DbType="Int")]
+		public System.Nullable<int> Source_ID
+		{
+			get
+			{
+				return this._Source_ID;
+			}
+			set
+			{
+				if ((this._Source_ID != value))
+				{
+					this._Source_ID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_DateTime", DbType="DateTime NOT NULL")]
+		public System.DateTime Position_DateTime
+		{
+			get
+			{
+				return this._Position_DateTime;
+			}
+			set
+			{
+				if ((this._Position_DateTime != value))
+				{
+					this._Position_DateTime = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_Latitude", DbType="Decimal(22,10) NOT NULL")]
+		public decimal Position_Latitude
+		{
+			get
+			{
+				return this._Position_Latitude;
+			}
+			set
+			{
+				if ((this._Position_Latitude != value))
+				{
+					this._Position_Latitude = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_Longitude", DbType="Decimal(22,10) NOT NULL")]
+		public decimal Position_Longitude
+		{
+			get
+			{
+				return this._Position_Longitude;
+			}
+			set
+			{
+				if ((this._Position_Longitude != value))
+				{
+					this._Position_Longitude = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_Speed", DbType="Int NOT NULL")]
+		public int Position_Speed
+		{
+			get
+			{
+				return this._Position_Speed;
+			}
+			set
+			{
+				if ((this._Position_Speed != value))
+				{
+					this._Position_Speed = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_GPSStatus", DbType="Int NOT NULL")]
+		public int Position_GPSStatus
+		{
+			get
+			{
+				return this._Position_GPSStatus;
+			}
+			set
+			{
+				if ((this._Position_GPSStatus != value))
+				{
+					this._Position_GPSStatus = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Source_Position", Storage="_Source", ThisKey="Source_ID", OtherKey="Source_ID", IsForeignKey=true)]
+		public Source Source
+		{
+			get
+			{
+				return this._Source.Entity;
+			}
+			set
+			{
+				this._Source.Entity = value;
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Source")]
+	public class Source
+	{
+		
+		private int _Source_ID;
+		
+		private int _Source_SerialNumber;
+		
+		public Source()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Source_ID", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int Source_ID
+		{
+			get
+			{
+				return this._Source_ID;
+			}
+			set
+			{
+				if ((this._Source_ID != value))
+				{
+					this._Source_ID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Source_SerialNumber", DbType="Int NOT NULL")]
+		public int Source_SerialNumber
+		{
+			get
+			{
+				return this._Source_SerialNumber;
+			}
+			set
+			{
+				if ((this._Source_SerialNumber != value))
+				{
+					this._Source_SerialNumber = value;
+				}
+			}
+		}
+	}
+	
+	public class Fuel_SelectHistoryResult
+	{
+		
+		private System.DateTime _EventTime;
+		
+		private decimal _Position_Latitude;
+		
+		private decimal _Position_Longitude;
+		
+		private int _Speed;
+		
+		private int _Position_GPSStatus;
+		
+		private int _MeanValue;
+		
+		private int _PowerLevel;
+		
+		public Fuel_SelectHistoryResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_EventTime", DbType="DateTime NOT NULL")]
+		public System.DateTime EventTime
+		{
+			get
+			{
+				return this._EventTime;
+			}
+			set
+			{
+				if ((this._EventTime != value))
+				{
+					this._EventTime = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_Latitude", DbType="Decimal(22,10) NOT NULL")]
+		public decimal Position_Latitude
+		{
+			get
+			{
+				return this._Position_Latitude;
+			}
+			set
+			{
+				if ((this._Position_Latitude != value))
+				{
+					this._Position_Latitude = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_Longitude", DbType="Decimal(22,10) NOT NULL")]
+		public decimal Position_Longitude
+		{
+			get
+			{
+				return this._Position_Longitude;
+			}
+			set
+			{
+				if ((this._Position_Longitude != value))
+				{
+					this._Position_Longitude = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Speed", DbType="Int NOT NULL")]
+		public int Speed
+		{
+			get
+			{
+				return this._Speed;
+			}
+			set
+			{
+				if ((this._Speed != value))
+				{
+					this._Speed = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Position_GPSStatus", DbType="Int NOT NULL")]
+		public int Position_GPSStatus
+		{
+			get
+			{
+				return this._Position_GPSStatus;
+			}
+			set
+			{
+				if ((this._Position_GPSStatus != value))
+				{
+					this._Position_GPSStatus = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MeanValue", DbType="Int NOT NULL")]
+		public int MeanValue
+		{
+			get
+			{
+				return this._MeanValue;
+			}
+			set
+			{
+				if ((this._MeanValue != value))
+				{
+					this._MeanValue = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PowerLevel", DbType="Int NOT NULL")]
+		public int PowerLevel
+		{
+			get
+			{
+				return this._PowerLevel;
+			}
+			set
+			{
+				if ((this._PowerLevel != value))
+				{
+					this._PowerLevel = value;
+				}
+			}
+		}
+	}
 }
 #pragma warning restore 1591

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using Navigator.Brivetia.Services.DataAccess.Model;
 
 namespace Navigator.Brivetia.Services.FuelFunctions2
 {
@@ -58,7 +57,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             theFill.EventCode = "FILL";
             theFill.EventDuration = (int)(theEnd.TimeEvent - theBegin.TimeEvent).TotalSeconds;
             theFill.FuelBoxID = FuelBoxID;
-            theFill.Level = new FactLevelType() { Begin = theBegin.Volume, Finish = theEnd.Volume, Change = theBegin.Volume - theEnd.Volume };
+            theFill.Level = new FactLevelType() { Begin = theBegin.Volume, Finish = theEnd.Volume, Change = theEnd.Volume - theBegin.Volume };
             r.Add(theFill);
           }
           else if ((theBegin.Volume - theEnd.Volume) > __Params.DischargeParams.MinVolume)

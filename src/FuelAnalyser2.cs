@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Navigator.Brivetia.Services.FuelFunctions.Objects;
-using Navigator.Brivetia.Services.FuelFunctions;
 
 namespace Navigator.Brivetia.Services.FuelFunctions2
 {

@@ -218,7 +218,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
         {
             get
             {
-                return "Медианный фильтр./n" + theFuelFilter.Info;
+                return "Медианный фильтр.\n" + theFuelFilter.Info;
             }
         }
 

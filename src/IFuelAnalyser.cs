@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Navigator.Brivetia.Services.FuelFunctions.Objects;
 
 namespace Navigator.Brivetia.Services.FuelFunctions2
 {

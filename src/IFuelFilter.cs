@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Navigator.Brivetia.Services.FuelFunctions.Objects;
-using Navigator.Brivetia.Services.FuelFunctions;
 
 namespace Navigator.Brivetia.Services.FuelFunctions2
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Navigator.Brivetia.Services.FuelFunctions.Objects;
-using Navigator.Brivetia.DBMapping.UniversalTables;
 
 namespace Navigator.Brivetia.Services.FuelFunctions2
 {
