@@ -217,7 +217,7 @@ namespace SqlServerStandIn
             {
                 case "int": case "integer": case "bigint": case "smallint": case "tinyint": case "bit": return "int";
                 case "decimal": case "numeric": case "money": case "smallmoney": return "decimal";
-                case "float": case "real": case "double": return "float";
+                case "float": case "real": return "float";
                 case "datetime": case "date": case "smalldatetime": case "datetime2": return "datetime";
                 case "": return null;
                 default: return "string";
@@ -268,11 +268,6 @@ namespace SqlServerStandIn
         /// <summary>Runs one statement and writes its result set (if any) and DONE into reply.</summary>
         void Run(Catalog c, string sql, Dictionary<string, object> parameters, TdsWriter reply, bool inProc)
         {
-            if (Regex.IsMatch(sql, @"^\s*SET\s", RegexOptions.IgnoreCase))
-            {
-                reply.Done(inProc ? (byte)0xFF : (byte)0xFD, 0, 0);
-                return;
-            }
             Dictionary<string, string> types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             string text = Rewrite(c, sql, types);
             List<Column> columns = new List<Column>();
@@ -352,7 +347,6 @@ namespace SqlServerStandIn
                                 case 0x10: catalog = Login(message, reply); break;
                                 case 0x01: Batch(catalog, message, reply); break;
                                 case 0x03: Rpc(catalog, message, reply); break;
-                                case 0x06: reply.Done(0xFD, 0x20, 0); break;
                                 default: throw new NotSupportedException("TDS message type " + type);
                             }
                         }
@@ -492,7 +486,6 @@ namespace SqlServerStandIn
                 switch (type)
                 {
                     case 0x26: // INTN
-                    case 0x68: // BITN
                         {
                             Byte();
                             int n = Byte();
@@ -511,7 +504,6 @@ namespace SqlServerStandIn
                             return n == 4 ? BitConverter.ToSingle(b, 0) : BitConverter.ToDouble(b, 0);
                         }
                     case 0x6C: // NUMERICN
-                    case 0x6A: // DECIMALN
                         {
                             Byte(); Byte();
                             int scale = Byte();
@@ -535,11 +527,10 @@ namespace SqlServerStandIn
                                 .ToString(DateFormat, Inv);
                         }
                     case 0xE7: // NVARCHAR
-                    case 0xA7: // VARCHAR
                         {
                             int max = UShort();
                             Take(5);
-                            Encoding e = type == 0xE7 ? Encoding.Unicode : Encoding.GetEncoding(1252);
+                            Encoding e = Encoding.Unicode;
                             if (max != 0xFFFF)
                             {
                                 int n = UShort();
