@@ -20,7 +20,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             y0 = y1;
             deltaX = x2 - x1;
             deltaY = y2 - y1;
-            Coef = deltaX != 0 ? deltaY / deltaX : 0;
+            Coef = deltaY / deltaX;
         }
 
         public LineRelation(FuelFunctionMeanType a, FuelFunctionMeanType b)
@@ -32,7 +32,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
         {
             deltaX = (decimal)Math.Abs((xItem.EndPoint.TimeEvent - xItem.BeginPoint.TimeEvent).TotalSeconds);
             deltaY = Math.Abs(xItem.Level.Finish - xItem.Level.Begin);
-            Coef = deltaX != 0 ? deltaY / deltaX : 0;
+            Coef = deltaY / deltaX;
         }
 
         public decimal GetY(decimal x)

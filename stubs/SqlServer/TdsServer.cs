@@ -304,9 +304,6 @@ namespace SqlServerStandIn
                 for (int i = 0; i < columns.Count; i++)
                 {
                     Column col = columns[i];
-                    object sample = rows.Select(r => r[i]).FirstOrDefault(v => v != null);
-                    if (col.Type == null)
-                        col.Type = sample is long ? "int" : sample is double ? "float" : "string";
                     if (col.Type == "decimal")
                         col.Scale = rows.Where(r => r[i] != null)
                             .Select(r => (decimal.GetBits(Convert.ToDecimal(r[i], Inv))[3] >> 16) & 0xFF).DefaultIfEmpty(0).Max();
