@@ -3,15 +3,12 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
     public partial class FuelFactory
     {
         /// <summary>
-        /// Both contexts are static, so every new FuelFactory replaces them for all factories and
-        /// for analysers created afterwards.
+        /// Each factory keeps its own contexts and hands them to the selectors and analysers it
+        /// creates.
         /// </summary>
-        private static GlobeDataContext GlobeDB = null;
-        private static UniversalDataContext UniversalDB = null;
+        private GlobeDataContext GlobeDB = null;
+        private UniversalDataContext UniversalDB = null;
 
-        /// <summary>
-        /// Overwrites the shared static contexts; the most recent constructor call wins.
-        /// </summary>
         public FuelFactory(GlobeDataContext _GlobeDB, UniversalDataContext _UniversalDB)
         {
             GlobeDB = _GlobeDB;

@@ -6,9 +6,6 @@ using Navigator.Brivetia.Services.FuelFunctions2;
 using SqlServerStandIn;
 using Xunit;
 
-// FuelFactory keeps the data contexts in static fields, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace FuelFunctions2.Tests
 {
     /// <summary>The SQL Server stand-in on a free port, with the schema and tests/data.sql.</summary>
@@ -93,6 +90,8 @@ namespace FuelFunctions2.Tests
         public void FilterAndAnalyserComeFromTheConfiguration()
         {
             FuelHistory2 h = db.History();
+            // A second facade, on another server, leaves this one's contexts alone.
+            new FuelHistory2("Data Source=127.0.0.1,1;Initial Catalog=GlobeRSU", "Data Source=127.0.0.1,1;Initial Catalog=UniversalRSU", 3, "other");
             h.SetFuelFilter("T2");
             // Aperture 5 leaves out the first and the last reading.
             Assert.Equal(5, h.FuelFilter.DoFilter(AnalysisTests.Series(new decimal[] { 1, 2, 3, 4, 5, 6, 7 }, new int[7])).Count);
