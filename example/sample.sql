@@ -22,7 +22,10 @@ INSERT INTO dbo.FuelSensor (FuelSensor_ID, FuelSensor_PortCode, FuelSensor_Seria
 INSERT INTO dbo.SensorFuelLLS (SensorFuelLLS_ID, FuelSensor_ID, SensorFuelLLS_Fuel, SensorFuelLLS_Value) VALUES
     (1, 1, 0, 0),
     (2, 1, 200, 2000),
-    (3, 1, 400, 4000);
+    (3, 1, 400, 4000),
+    (4, 2, 0, 0),
+    (5, 2, 200, 2000),
+    (6, 2, 400, 4000);
 INSERT INTO dbo.SensorFuelADUT (SensorFuelADUT_ID, FuelSensor_ID, SensorFuelADUT_Fuel, SensorFuelADUT_Input, SensorFuelADUT_Output, SensorFuelADUT_Power) VALUES
     (1, 3, 0, 0, 0, 12),
     (2, 3, 150, 0, 50, 12),

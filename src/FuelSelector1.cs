@@ -173,7 +173,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                 nCount = 0;
                 result.IsDigital = true;
 
-                var query = globeDB.SensorFuelLLS.Where(r => r.FuelSensor.FuelController.FuelController_SerialNumber == nSourceNumber)
+                var query = globeDB.SensorFuelLLS.Where(r => r.FuelSensor.FuelController.FuelController_SerialNumber == nSourceNumber && r.FuelSensor.FuelSensor_PortCode == PortCode)
                    .OrderBy(r => r.SensorFuelLLS_Fuel);
 
                 foreach (SensorFuelLLS TempItem in query)

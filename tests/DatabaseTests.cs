@@ -54,8 +54,9 @@ namespace FuelFunctions2.Tests
             Assert.Equal(new[] { 0, 1, 2 }, s.Keys.OrderBy(k => k));
             Assert.All(s.Values, l => Assert.Equal(14, l.Count));
             Assert.Equal(new[] { 100m, 130m, 160m }, s[1].Take(5).Skip(2).Select(l => l.Volume));
-            Assert.All(s[2], l => Assert.Equal(50m, l.Volume));
-            Assert.Equal(s[1].Select(l => l.Volume + 50), s[0].OrderBy(l => l.TimeEvent).Select(l => l.Volume));
+            // Each sensor has its own calibration: LLS2 gives 0.05 l a unit.
+            Assert.All(s[2], l => Assert.Equal(25m, l.Volume));
+            Assert.Equal(s[1].Select(l => l.Volume + 25), s[0].OrderBy(l => l.TimeEvent).Select(l => l.Volume));
             // The position is the last one before the reading.
             Assert.Equal(new[] { 55.04m, 37.04m }, new[] { s[1][3].Latitude, s[1][3].Longitude });
             Assert.Equal(new[] { 0, 40 }, new[] { s[1][3].Speed, s[1][6].Speed });

@@ -10,9 +10,9 @@ INSERT INTO dbo.ElementProperty (ElementProperty_ID, Element_ID, Property_Code, 
 INSERT INTO dbo.FuelController (FuelController_ID, FuelController_SerialNumber) VALUES (1, 101);
 INSERT INTO dbo.FuelSensorType (FuelSensorType_ID, FuelSensorType_Code) VALUES (1, N'FUELSENSORTYPE.STABILIZED'), (2, N'FUELSENSORTYPE.PLAIN');
 INSERT INTO dbo.FuelSensor (FuelSensor_ID, FuelSensor_PortCode, FuelSensor_SerialNumber, FuelController_ID, FuelSensorType_ID) VALUES
-    (1, N'LLS1', N'101', 1, 1), (2, N'A/INP1', N'102', NULL, 1), (3, N'A/INP1', N'103', NULL, 2);
+    (1, N'LLS1', N'101', 1, 1), (2, N'A/INP1', N'102', NULL, 1), (3, N'A/INP1', N'103', NULL, 2), (4, N'LLS2', N'101', 1, 1);
 INSERT INTO dbo.SensorFuelLLS (SensorFuelLLS_ID, FuelSensor_ID, SensorFuelLLS_Fuel, SensorFuelLLS_Value) VALUES
-    (1, 1, 0, 0), (2, 1, 400, 4000);
+    (1, 1, 0, 0), (2, 1, 400, 4000), (3, 4, 0, 0), (4, 4, 200, 4000);
 INSERT INTO dbo.SensorFuelADUT (SensorFuelADUT_ID, FuelSensor_ID, SensorFuelADUT_Fuel, SensorFuelADUT_Input, SensorFuelADUT_Output, SensorFuelADUT_Power) VALUES
     (1, 2, 0, 0, 0, 12), (2, 2, 300, 0, 100, 12), (3, 3, 0, 0, 0, 12), (4, 3, 300, 0, 100, 12);
 INSERT INTO dbo.ElementConfiguration (ElementConfiguration_ID, ElementConfiguration_Code) VALUES (1, N'CONF.0'), (2, N'CONF.2'), (3, N'CONF.1');
