@@ -124,16 +124,16 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                     }
                     else
                     {
-                        // This stores the second sensor's own object, not a copy, so series 0 and
-                        // series 2 share it. Later FillDelta and FillDistance passes on one list
-                        // change it in the other.
-                        xCrossResult[XT.TimeEvent] = XT;
+                        // A copy as well, so that FillDelta and FillDistance on series 0 leave the
+                        // readings of series 2 alone.
+                        xCrossResult[XT.TimeEvent] = new FuelLevelType() { Distance = XT.Distance, IsCorrect = XT.IsCorrect, Latitude = XT.Latitude,
+                            Longitude = XT.Longitude, PowerLevel = XT.PowerLevel, Speed = XT.Speed, TimeEvent = XT.TimeEvent, Volume = XT.Volume };
                     }
 
                 }
-                // Series 0 follows dictionary enumeration order, not strict time order, so the
-                // Delta and Distance values for this list depend on that order.
-                xMeanResult.Add(0, xCrossResult.Values.ToList());
+                // Readings of the second sensor alone come after the first sensor's in the
+                // dictionary, so series 0 is put in time order for Delta and Distance.
+                xMeanResult.Add(0, xCrossResult.Values.OrderBy(l => l.TimeEvent).ToList());
             }
             else if (PortCode_1.Length > 0)
             {

@@ -66,6 +66,18 @@ namespace FuelFunctions2.Tests
         }
 
         [Fact]
+        public void SumsADigitalAndAnAnalogSensorInTimeOrder()
+        {
+            Dictionary<int, List<FuelLevelType>> s = db.History().GetFuelSelection("T5", From, To);
+
+            // The analog sensor alone has readings at 10:00 and 10:03.
+            Assert.Equal(new[] { 0, 1, 2, 3 }, s[0].Select(l => l.TimeEvent.Minute));
+            Assert.Equal(new[] { 100m, 200m, 100m, 100m }, s[0].Select(l => Math.Round(l.Volume)));
+            // The sum holds copies: its Delta of 60 at 10:03 leaves the analog series' 120.
+            Assert.Equal(120, s[2][2].Delta);
+        }
+
+        [Fact]
         public void SelectsAnalogSensorsWithAndWithoutStabilizedPower()
         {
             FuelHistory2 h = db.History();

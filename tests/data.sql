@@ -1,20 +1,23 @@
 -- Test data: T1 two digital sensors (algorithm 0), T2 analog stabilized (algorithm 2, aperture 5),
--- T3 analog not stabilized (algorithm 1), T4 no fuel configuration. A reading every minute from 10:00.
+-- T3 analog not stabilized (algorithm 1), T4 no fuel configuration, T5 LLS1 with A/INP1 (readings at other times).
+-- A reading every minute from 10:00.
 USE GlobeRSU
 GO
 INSERT INTO dbo.Car (Car_ID, Car_GarageNumber, Element_ID, Source_SerialNumber) VALUES
-    (1, N'T1', 11, 101), (2, N'T2', 12, 102), (3, N'T3', 13, 103), (4, N'T4', 14, 104);
+    (1, N'T1', 11, 101), (2, N'T2', 12, 102), (3, N'T3', 13, 103), (4, N'T4', 14, 104), (5, N'T5', 15, 105);
 INSERT INTO dbo.ElementProperty (ElementProperty_ID, Element_ID, Property_Code, Property_Value) VALUES
     (1, 11, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.1', N'lls1 '), (2, 11, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.2', N'LLS2'),
-    (3, 12, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.1', N'A/INP1'), (4, 13, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.1', N'A/INP1');
-INSERT INTO dbo.FuelController (FuelController_ID, FuelController_SerialNumber) VALUES (1, 101);
+    (3, 12, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.1', N'A/INP1'), (4, 13, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.1', N'A/INP1'),
+    (5, 15, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.1', N'LLS1'), (6, 15, N'PROPCAR.SENSOR.FUEL.LEVEL.PORT.2', N'A/INP1');
+INSERT INTO dbo.FuelController (FuelController_ID, FuelController_SerialNumber) VALUES (1, 101), (2, 105);
 INSERT INTO dbo.FuelSensorType (FuelSensorType_ID, FuelSensorType_Code) VALUES (1, N'FUELSENSORTYPE.STABILIZED'), (2, N'FUELSENSORTYPE.PLAIN');
 INSERT INTO dbo.FuelSensor (FuelSensor_ID, FuelSensor_PortCode, FuelSensor_SerialNumber, FuelController_ID, FuelSensorType_ID) VALUES
-    (1, N'LLS1', N'101', 1, 1), (2, N'A/INP1', N'102', NULL, 1), (3, N'A/INP1', N'103', NULL, 2), (4, N'LLS2', N'101', 1, 1);
+    (1, N'LLS1', N'101', 1, 1), (2, N'A/INP1', N'102', NULL, 1), (3, N'A/INP1', N'103', NULL, 2), (4, N'LLS2', N'101', 1, 1),
+    (5, N'LLS1', N'105', 2, 1), (6, N'A/INP1', N'105', NULL, 1);
 INSERT INTO dbo.SensorFuelLLS (SensorFuelLLS_ID, FuelSensor_ID, SensorFuelLLS_Fuel, SensorFuelLLS_Value) VALUES
-    (1, 1, 0, 0), (2, 1, 400, 4000), (3, 4, 0, 0), (4, 4, 200, 4000);
+    (1, 1, 0, 0), (2, 1, 400, 4000), (3, 4, 0, 0), (4, 4, 200, 4000), (5, 5, 0, 0), (6, 5, 400, 4000);
 INSERT INTO dbo.SensorFuelADUT (SensorFuelADUT_ID, FuelSensor_ID, SensorFuelADUT_Fuel, SensorFuelADUT_Input, SensorFuelADUT_Output, SensorFuelADUT_Power) VALUES
-    (1, 2, 0, 0, 0, 12), (2, 2, 300, 0, 100, 12), (3, 3, 0, 0, 0, 12), (4, 3, 300, 0, 100, 12);
+    (1, 2, 0, 0, 0, 12), (2, 2, 300, 0, 100, 12), (3, 3, 0, 0, 0, 12), (4, 3, 300, 0, 100, 12), (5, 6, 0, 0, 0, 12), (6, 6, 300, 0, 100, 12);
 INSERT INTO dbo.ElementConfiguration (ElementConfiguration_ID, ElementConfiguration_Code) VALUES (1, N'CONF.0'), (2, N'CONF.2'), (3, N'CONF.1');
 INSERT INTO dbo.FuelConfiguration (FuelConfiguration_ID, ElementConfiguration_ID, FuelConfiguration_Algoritm, FuelConfiguration_Media_Precision,
     FuelConfiguration_Media_Apertura, FuelConfiguration_Fill_Media_Apertura, FuelConfiguration_Fill_Time, FuelConfiguration_Fill_Speed,
@@ -24,7 +27,7 @@ INSERT INTO dbo.FuelConfigurationApp (FuelConfigurationApp_ID, Element_ID, FuelC
 GO
 USE UniversalRSU
 GO
-INSERT INTO dbo.Source (Source_ID, Source_SerialNumber) VALUES (1, 101), (2, 102), (3, 103);
+INSERT INTO dbo.Source (Source_ID, Source_SerialNumber) VALUES (1, 101), (2, 102), (3, 103), (4, 105);
 INSERT INTO dbo.Position (Position_ID, Source_ID, Position_DateTime, Position_Latitude, Position_Longitude, Position_Speed, Position_GPSStatus) VALUES
     (1, 1, '2026-12-02 09:59:30', 55.01, 37.01, 40, 3),
     (2, 1, '2026-12-02 10:00:30', 55.02, 37.02, 40, 3),
@@ -54,7 +57,9 @@ INSERT INTO dbo.ViewKDUTFuelHistory (SnapShot_ID, SnapShot_GUID, KDutMeasure_Dat
     (11, N'k11', '2026-12-02 10:10:00', 1, 1200, 500, 1),
     (12, N'k12', '2026-12-02 10:11:00', 1, 1200, 500, 1),
     (13, N'k13', '2026-12-02 10:12:00', 1, 1200, 500, 1),
-    (14, N'k14', '2026-12-02 10:13:00', 1, 1200, 500, 1);
+    (14, N'k14', '2026-12-02 10:13:00', 1, 1200, 500, 1),
+    (15, N'k15', '2026-12-02 10:01:00', 1, 1000, 0, 4),
+    (16, N'k16', '2026-12-02 10:02:00', 1, 1000, 0, 4);
 INSERT INTO dbo.ViewADUTFuelHistory (SnapShot_ID, SnapShot_GUID, BaseMeasure_EventTime, BaseMeasure_DAC1, BaseMeasure_DAC2, BaseMeasure_DAC3, BaseMeasure_DAC4,
     BaseMeasure_DACPower, Position_Latitude, Position_Longitude, Position_Speed, Position_GPSStatus, Source_ID) VALUES
     (1, N'a1', '2026-12-02 10:00:00', 1088, 0, 0, 0, 392, 55.5, 37.5, 40, 3, 2),
@@ -78,5 +83,8 @@ INSERT INTO dbo.ViewADUTFuelHistory (SnapShot_ID, SnapShot_GUID, BaseMeasure_Eve
     (19, N'a19', '2026-12-02 10:18:00', 1306, 0, 0, 0, 392, 55.5, 37.5, 40, 3, 2),
     (100, N'b0', '2026-12-02 10:00:00', 1633, 0, 0, 0, 784, 55.5, 37.5, 0, 3, 3),
     (101, N'b1', '2026-12-02 10:01:00', 1633, 0, 0, 0, 784, 55.5, 37.5, 0, 3, 3),
-    (102, N'b2', '2026-12-02 10:02:00', 1633, 0, 0, 0, 784, 55.5, 37.5, 0, 3, 3);
+    (102, N'b2', '2026-12-02 10:02:00', 1633, 0, 0, 0, 784, 55.5, 37.5, 0, 3, 3),
+    (103, N'c0', '2026-12-02 10:00:00', 1088, 0, 0, 0, 392, 55.5, 37.5, 0, 3, 4),
+    (104, N'c1', '2026-12-02 10:01:00', 1088, 0, 0, 0, 392, 55.5, 37.5, 0, 3, 4),
+    (105, N'c3', '2026-12-02 10:03:00', 1088, 0, 0, 0, 392, 55.5, 37.5, 0, 3, 4);
 GO
