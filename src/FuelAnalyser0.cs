@@ -263,6 +263,9 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
           }
 
         }
+        // Steps back onto the last state of the run, so the loop's increment starts the next run
+        // at the state that ended this one.
+        if (FuelStateHistory[t].State != ThisState) t--;
         ScanFuelItemType r = new ScanFuelItemType();
         r.BeginPoint = new EventPointType();
         r.BeginPoint.TimeEvent = theBegin.FuelLevel.TimeEvent;

@@ -65,6 +65,10 @@ namespace FuelFunctions2.Tests
             Assert.Equal(new[] { 160m, 120m, -40m }, new[] { events[1].Level.Begin, events[1].Level.Finish, events[1].Level.Change });
             Assert.All(events, e => Assert.Equal(0, e.FuelBoxID));
             Assert.Equal("CONF", h.FuelAnalyser.GetFuelConfigurationCode());
+
+            // A discharge straight after the fill begins at the fill's top.
+            events = h.GetFuelEvents(Series(new decimal[] { 100, 100, 100, 130, 160, 140, 120, 120, 120 }, new int[9]), 5);
+            Assert.Equal(new[] { 160m, 120m, -40m }, new[] { events[1].Level.Begin, events[1].Level.Finish, events[1].Level.Change });
         }
 
         [Fact]
