@@ -280,10 +280,8 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             // point itself, and 2 after.
             int step = ( ApertureSize - 1 ) / 2;
 
-            // The range runs from step-1 to Count-step, so the output has Count - 2*(step-1)
-            // items. An aperture of 3 keeps every point, while an aperture of 5 drops the first
-            // and last.
-            for ( int i = step - 1; i < FuelLevels.Count() - ( step - 1 ); i++ )
+            // Every reading gets an aperture, so the output has as many items as the input.
+            for ( int i = 0; i < FuelLevels.Count(); i++ )
             {
 
                 List<FuelLevelType> anAperture = new List<FuelLevelType>();

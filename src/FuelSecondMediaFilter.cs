@@ -56,9 +56,8 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             }
             // Window half-width: aperture 5 gives i0 = 2, so each window holds 2 + 1 + 2 points.
             int i0 = (ApertureSize - 1) / 2;
-            // The loop starts at i0 - 1 and ends before Count - (i0 - 1), so for an aperture over
-            // 3 the first and last i0 - 1 points are left out of the result.
-            for (int i = i0 - 1; i < FuelLevels.Count - (i0 - 1); i++)
+            // Every point gets a window; the edges are filled out below.
+            for (int i = 0; i < FuelLevels.Count; i++)
             {
                 List<FuelLevelType> xLevels = new List<FuelLevelType>();
                 //Левая Апертура

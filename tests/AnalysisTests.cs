@@ -131,6 +131,8 @@ namespace FuelFunctions2.Tests
 
             h.SetFuelFilter(new FuelSecondMediaFilter(new FuelEmptyFilter(), Config(2)));
             Assert.Empty(h.GetFuelEvents(series, 0));
+            // Its aperture of 5 keeps the first and the last reading.
+            Assert.Equal(series.Select(l => l.TimeEvent), h.FuelFilter.DoFilter(series).Select(l => l.TimeEvent));
         }
 
         [Fact]

@@ -106,8 +106,8 @@ namespace FuelFunctions2.Tests
             // A second facade, on another server, leaves this one's contexts alone.
             new FuelHistory2("Data Source=127.0.0.1,1;Initial Catalog=GlobeRSU", "Data Source=127.0.0.1,1;Initial Catalog=UniversalRSU", 3, "other");
             h.SetFuelFilter("T2");
-            // Aperture 5 leaves out the first and the last reading.
-            Assert.Equal(5, h.FuelFilter.DoFilter(AnalysisTests.Series(new decimal[] { 1, 2, 3, 4, 5, 6, 7 }, new int[7])).Count);
+            // Aperture 5 keeps every reading; the edges take the median of the padded aperture.
+            Assert.Equal(new[] { 1m, 2m, 3m, 4m, 5m, 6m, 7m }, h.FuelFilter.DoFilter(AnalysisTests.Series(new decimal[] { 1, 2, 3, 4, 5, 6, 7 }, new int[7])).Select(l => l.Volume));
 
             h.SetFuelAnalyser("T1");
             Assert.IsType<FuelAnalyser0>(h.FuelAnalyser);
