@@ -88,8 +88,8 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
         public IFuelAnalyser FuelAnalyser = null;
 
         /// <summary>
-        /// If creating either data context or the factory throws, the error is only logged and
-        /// theFactory stays null, so later Set* calls will fail. UserName is assigned either way.
+        /// If creating either data context or the factory throws, the error is logged and thrown
+        /// on to the caller.
         /// </summary>
         public FuelHistory2( string GlobeDB_ConnectionString, string UniversalDB_ConnectionString, string _UserName )
         {
@@ -105,6 +105,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             catch ( Exception e )
             {
                 NavigatorLogger.MethodError( e, "" );
+                throw;
             }
 			
 			UserName = _UserName;
