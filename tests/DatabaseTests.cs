@@ -56,7 +56,7 @@ namespace FuelFunctions2.Tests
             Assert.Equal(new[] { 100m, 130m, 160m }, s[1].Take(5).Skip(2).Select(l => l.Volume));
             // Each sensor has its own calibration: LLS2 gives 0.05 l a unit.
             Assert.All(s[2], l => Assert.Equal(25m, l.Volume));
-            Assert.Equal(s[1].Select(l => l.Volume + 25), s[0].OrderBy(l => l.TimeEvent).Select(l => l.Volume));
+            Assert.Equal(s[1].Select(l => l.Volume + 25), s[0].Select(l => l.Volume));
             // The position is the last one before the reading.
             Assert.Equal(new[] { 55.04m, 37.04m }, new[] { s[1][3].Latitude, s[1][3].Longitude });
             Assert.Equal(new[] { 0, 40 }, new[] { s[1][3].Speed, s[1][6].Speed });
@@ -126,7 +126,7 @@ namespace FuelFunctions2.Tests
         public void FindsFillAndDischargeInTheData(string garage)
         {
             FuelHistory2 h = db.History();
-            List<FuelLevelType> series = h.GetFuelSelection(garage, From, To)[0].OrderBy(l => l.TimeEvent).ToList();
+            List<FuelLevelType> series = h.GetFuelSelection(garage, From, To)[0];
             h.SetFuelFilter(garage);
             h.SetFuelAnalyser(garage);
             List<ScanFuelItemType> events = h.GetFuelEvents(series, 0);
