@@ -120,9 +120,8 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
 
           if (t == theGaps.Count - 1)
           {//last
-            // From the last gap reading through the end of the history. The count works out to
-            // Count - theGapIndex.
-            thePart = theFuelFilter.DoFilter(FuelHistory.GetRange(theGapIndex, FuelHistory.Count() - 1 - theGapIndex + 1));
+            // From the last gap reading through the end of the history.
+            thePart = theFuelFilter.DoFilter(FuelHistory.GetRange(theGapIndex, FuelHistory.Count - theGapIndex));
             if (thePart.Count > 1)
               theParts.Add(thePart);
           }
@@ -158,17 +157,15 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
       this.DoAnalize(theHipotesa, theFuelStateHistory);
       //1. если присутствует заправка и/или слив, выделить события.
       //ограничение по минимальному развороту не ушатывает фронт и тыл литровки...
-      foreach (ScanFuelItemType x in theHipotesa.theFills)
+      foreach (ScanFuelItemType theItem in theHipotesa.theFills)
       {
-        ScanFuelItemType theItem = x;
         Debug.WriteLine("FuelHistory [DoAnalize] " + theItem.BeginPoint.TimeEvent.ToLocalTime() + " - " + theItem.EndPoint.TimeEvent.ToLocalTime()+ " Begin level: " + theItem.Level.Begin + " finish level: " + theItem.Level.Finish);
       }
 
       //2. устраняем неверные склейки (2/3 и т.д.).
       theHipotesa.GlueScanFuelItems();
-      foreach (ScanFuelItemType x in theHipotesa.theFills)
+      foreach (ScanFuelItemType theItem in theHipotesa.theFills)
       {
-        ScanFuelItemType theItem = x;
         Debug.WriteLine("FuelHistory [GlueScanFuelItems] " + theItem.BeginPoint.TimeEvent.ToLocalTime() + " - " + theItem.EndPoint.TimeEvent.ToLocalTime() + " Begin level: " + theItem.Level.Begin + " finish level: " + theItem.Level.Finish);
       }
       //3. устраняем заправки и сливы по критериям фильтра.
@@ -181,24 +178,21 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
       //-минимальный слив
       theHipotesa.DoFilter();
 
-      foreach (ScanFuelItemType x in theHipotesa.theFills)
+      foreach (ScanFuelItemType theItem in theHipotesa.theFills)
       {
-        ScanFuelItemType theItem = x;
         Debug.WriteLine("FuelHistory [DoFilter] " + theItem.BeginPoint.TimeEvent.ToLocalTime() + " - " + theItem.EndPoint.TimeEvent.ToLocalTime() + " Begin level: " + theItem.Level.Begin + " finish level: " + theItem.Level.Finish);
       }
 
       List<ScanFuelItemType> trueFills = new List<ScanFuelItemType>();
-      foreach (ScanFuelItemType x in theHipotesa.theFills)
+      foreach (ScanFuelItemType theFillItem in theHipotesa.theFills)
       {
-        ScanFuelItemType theFillItem = x;
         if (IsStop(theFillItem, FuelHistory, MinimumSpeed))
         {//проверить что за заправка - не заезд на АЗС
           trueFills.Add(theFillItem);
         }
       }
-      foreach (ScanFuelItemType x in trueFills)
+      foreach (ScanFuelItemType theItem in trueFills)
       {
-        ScanFuelItemType theItem = x;
         Debug.WriteLine("FuelHistory [trueFills] " + theItem.BeginPoint.TimeEvent.ToLocalTime() + " - " + theItem.EndPoint.TimeEvent.ToLocalTime() + " Begin level: " + theItem.Level.Begin + " finish level: " + theItem.Level.Finish);
       }
       theReturn.AddRange(trueFills);
@@ -282,7 +276,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
         // negative for discharges.
         r.Level.Begin = Math.Round(theBegin.FuelLevel.Volume, 1);
         r.Level.Finish = Math.Round(theEnd.FuelLevel.Volume, 1);
-        r.Level.Change = Math.Round(decimal.Subtract(theEnd.FuelLevel.Volume, theBegin.FuelLevel.Volume), 1);
+        r.Level.Change = Math.Round(theEnd.FuelLevel.Volume - theBegin.FuelLevel.Volume, 1);
         // Only rising or falling runs reach this point; each goes into exactly one of the two
         // hypothesis lists.
         if (theEnd.State == 0)
@@ -303,7 +297,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
       int theState = 1;//flat
       // The step must strictly exceed CoefPrec to count. With CoefPrec 0.5, a change of exactly
       // 0.5 counts as flat.
-      if (Math.Abs(decimal.Subtract(xCurr.Volume, xPrev.Volume)) > CoefPrec)
+      if (Math.Abs(xCurr.Volume - xPrev.Volume) > CoefPrec)
         if (xCurr.Volume > xPrev.Volume)
         {//increase
           theState = 2;

@@ -459,7 +459,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
         public FuelFunctionMeanType(FuelFunctionMeanType xOriginal)
         {
             OrderNo = xOriginal.OrderNo;
-            IsDigital = xOriginal.IsDigital; ;
+            IsDigital = xOriginal.IsDigital;
 
             Volume = xOriginal.Volume;
 

@@ -167,10 +167,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                 {
                     if (L.Coef > __Params.FillParams.CoefValue)
                     {
-                        decimal dR = L.deltaX;
-                        // The duration threshold is cast to decimal so it can be compared with
-                        // deltaX.
-                        if (dR >= (decimal)__Params.FillParams.CoefTime)
+                        if (L.deltaX >= __Params.FillParams.CoefTime)
                         {
                             if (L.deltaY >= __Params.FillParams.MinVolume)
                             {
@@ -195,8 +192,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                 // thresholds.
                 if (L.Coef > __Params.DischargeParams.CoefValue)
                 {
-                    decimal dR = L.deltaX;
-                    if (dR >= (decimal)__Params.DischargeParams.CoefTime)
+                    if (L.deltaX >= __Params.DischargeParams.CoefTime)
                     {
                         if (L.deltaY >= __Params.DischargeParams.MinVolume)
                         {

@@ -203,7 +203,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                 result.LastMeanTime = FuelHistory[FuelHistory.Count - 1].TimeEvent;
 			
                 // Fuel used is start plus fills minus end: 50 + 100 - 30 = 120.
-                result.UseVolume = decimal.Subtract( decimal.Add( result.BeginVolume, result.FillVolume ), result.EndVolume );
+                result.UseVolume = result.BeginVolume + result.FillVolume - result.EndVolume;
             }
 
             return result;
@@ -259,8 +259,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             {
                 foreach ( FuelLevelType level in FuelLevels )
                 {
-                    FuelLevelType item = level;
-                    result.Add( item );
+                    result.Add( level );
                 }
 
                 return result;
@@ -270,8 +269,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             {
                 foreach ( FuelLevelType level in FuelLevels )
                 {
-                    FuelLevelType item = level;
-                    result.Add( item );
+                    result.Add( level );
                 }
 
                 return result;

@@ -40,8 +40,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             {
                 foreach (FuelLevelType L in FuelLevels)
                 {
-                    FuelLevelType F = L;
-                    theResults.Add(F);
+                    theResults.Add(L);
                 }
                 return theResults;
             }
@@ -49,8 +48,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             {
                 foreach (FuelLevelType L in FuelLevels)
                 {
-                    FuelLevelType F = L;
-                    theResults.Add(F);
+                    theResults.Add(L);
                 }
                 return theResults;
             }

@@ -77,8 +77,6 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                 throw;
             }
 
-            FuelLevelComparer xFuelLevelComparer = new FuelLevelComparer();
-
             return listResult;
         }
 
@@ -285,7 +283,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                     {
                         // Converts the raw supply reading to a voltage level. For example, a raw
                         // value of 3265.31 gives 100.
-                        sMeanPower = decimal.Divide(TempElement.BaseMeasure_DACPower, (decimal)32.6531);
+                        sMeanPower = TempElement.BaseMeasure_DACPower / 32.6531M;
                         // Values above 300 are replaced by the previous kept level, or by 0 for
                         // the first reading.
                         sMeanPower = sMeanPower <= 300 ? sMeanPower : sLastMeanPower;
@@ -311,7 +309,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
 
                     foreach (ViewADUTFuelHistory TempElement in someFuelDUTInput2)
                     {
-                        sMeanPower = decimal.Divide(TempElement.BaseMeasure_DACPower, (decimal)32.6531);
+                        sMeanPower = TempElement.BaseMeasure_DACPower / 32.6531M;
                         sMeanPower = sMeanPower <= 300 ? sMeanPower : sLastMeanPower;
                         FuelLevelType newMeaningFuel = xFunction.CalcAnalogVolume(TempElement, TempElement.BaseMeasure_DAC2);
                         newMeaningFuel.PowerLevel = sMeanPower;
@@ -333,7 +331,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
 
                     foreach (ViewADUTFuelHistory TempElement in someFuelDUTInput3)
                     {
-                        sMeanPower = decimal.Divide(TempElement.BaseMeasure_DACPower, (decimal)32.6531);
+                        sMeanPower = TempElement.BaseMeasure_DACPower / 32.6531M;
                         sMeanPower = sMeanPower <= 300 ? sMeanPower : sLastMeanPower;
                         FuelLevelType newMeaningFuel = xFunction.CalcAnalogVolume(TempElement, TempElement.BaseMeasure_DAC3);
                         newMeaningFuel.PowerLevel = sMeanPower;
@@ -355,7 +353,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
 
                     foreach (ViewADUTFuelHistory TempElement in someFuelDUTInput4)
                     {
-                        sMeanPower = decimal.Divide(TempElement.BaseMeasure_DACPower, (decimal)32.6531);
+                        sMeanPower = TempElement.BaseMeasure_DACPower / 32.6531M;
                         sMeanPower = sMeanPower <= 300 ? sMeanPower : sLastMeanPower;
                         FuelLevelType newMeaningFuel = xFunction.CalcAnalogVolume(TempElement, TempElement.BaseMeasure_DAC4);
                         newMeaningFuel.PowerLevel = sMeanPower;
@@ -373,8 +371,8 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             if (PortCode == "LLS1" || PortCode == "LLS2")
             {
                 List<Position> queryPosition = universalDB.Positions
-                  .Where<Position>(p => p.Source.Source_SerialNumber == nSourceNumber && p.Position_DateTime >= BeginPeriod && p.Position_DateTime <= FinishPeriod)
-                  .OrderBy<Position, DateTime>(p => p.Position_DateTime)
+                  .Where(p => p.Source.Source_SerialNumber == nSourceNumber && p.Position_DateTime >= BeginPeriod && p.Position_DateTime <= FinishPeriod)
+                  .OrderBy(p => p.Position_DateTime)
                   .ToList();
 
                 foreach (FuelLevelType theMean in xMeanResult.Values)
@@ -415,7 +413,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                             xSpeed = xSegment / xTime;
                         // MaxSpeed is converted from km/h to m/s. For example, 250 km/h is about
                         // 69.4 m/s.
-                        if (xSpeed > double.Parse(MaxSpeed.ToString()) / 3.6)
+                        if (xSpeed > MaxSpeed / 3.6)
                         {
                             // Searches forward for the first point reachable from point i-1 within
                             // the limit. Points passed over take point i-1's distance and
@@ -428,7 +426,7 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
                                 xSpeed = 0.0;
                                 if (xTime > 0)
                                     xSpeed = xSegment / xTime;
-                                if (xSpeed <= double.Parse(MaxSpeed.ToString()) / 3.6)
+                                if (xSpeed <= MaxSpeed / 3.6)
                                 {
                                     listFuelLevels[j].Distance = listFuelLevels[i - 1].Distance + xSegment;
                                     i = j;
