@@ -379,10 +379,10 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
             }
             break;
           default:
-            Debug.WriteLine("FuelHistory koef=" + ((double)theItems.Where(i => i.Speed <= SpeedLimit).Count() / (double)theItems.Count()));
+            Debug.WriteLine("FuelHistory koef=" + ((double)theItems.Where(i => i.Speed <= SpeedLimit).Count() / theItems.Count()));
             // Longer windows need more than 60% slow readings. With 10 readings, at least 7 must
             // be at or below the limit.
-            if ((double)theItems.Where(i => i.Speed <= SpeedLimit).Count() / (double)theItems.Count() <= 0.6)
+            if ((double)theItems.Where(i => i.Speed <= SpeedLimit).Count() / theItems.Count() <= 0.6)
             {
               theReturn = false;
             }

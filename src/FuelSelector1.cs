@@ -88,7 +88,6 @@ namespace Navigator.Brivetia.Services.FuelFunctions2
              GlobeDataContext globeDB, UniversalDataContext universalDB)
         {
             Dictionary<int, List<FuelLevelType>> xMeanResult = new Dictionary<int, List<FuelLevelType>>();
-            List<FuelLevelType> xTempSimpleResult = new List<FuelLevelType>();
             Dictionary<DateTime, FuelLevelType> xCrossResult = new Dictionary<DateTime, FuelLevelType>();
             if (PortCode_1.Length > 0 && PortCode_2.Length > 0)
             {
